@@ -188,6 +188,8 @@ public class MainMenu : MonoBehaviour {
 				
 				quit = false;
 				
+				Application.OpenURL("https://play.google.com/store/search?q=draneren&c=apps&hl=en");
+				
 			}
 			
 
@@ -343,11 +345,7 @@ public class MainMenu : MonoBehaviour {
 		else if(About)
 		{
 			
-			// This branch runs on every GUI pass while the About screen is open, so the link is
-			// opened repeatedly, not once.
 			GUI.DrawTexture(new Rect(0,0,Screen.width , Screen.height), about1,ScaleMode.StretchToFill , true , 10.0f);
-			
-			Application.OpenURL("https://play.google.com/store/search?q=draneren&c=apps&hl=en");
 
 		}
 

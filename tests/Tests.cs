@@ -42,6 +42,18 @@ public class Tests {
 	}
 
 	[Fact]
+	public void AboutOpensTheStorePageOnce() {
+		MainMenu menu = Menu();
+		int opened = Application.urls.Count;
+		Program.Command("click 450 430");
+		Assert.True(menu.About);
+		Program.Command("frames 10");
+		Assert.Equal(opened + 1, Application.urls.Count);
+		Program.Command("key Escape");
+		Assert.True(menu.start);
+	}
+
+	[Fact]
 	public void NextAndPreviousCycleModelsAndSelectLoadsTheGame() {
 		Menu();
 		Program.Command("click 50 430");
