@@ -7,7 +7,7 @@ public class Spawner : MonoBehaviour {
 	public GameObject Objectman;
 	
 	public float timeSpawn = 3.0f;
-	private float timetemp;
+	private float lastSpawnTime;
 	public int enemyCount ;
 	public int totalenemy = 0;
 	public int radiun = 0;
@@ -18,7 +18,7 @@ public class Spawner : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		timetemp = Time.time;
+		lastSpawnTime = Time.time;
 
 	}
 	
@@ -30,7 +30,7 @@ public class Spawner : MonoBehaviour {
 		if(totalenemy > 0 && destroy == true)
 		{
 
-			timetemp = Time.time ;
+			lastSpawnTime = Time.time ;
 			totalenemy--;
 			
 			// X is random within plus or minus 500 while Y and Z come from the spawner's own
